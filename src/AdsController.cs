@@ -1,0 +1,38 @@
+using UnityEngine;
+using StartApp;
+
+/// <summary>
+/// Ad entry points; instance is set in Awake, so callers can reach it by Start.
+/// </summary>
+public class AdsController : MonoBehaviour 
+{
+	public static AdsController instance;
+	void Awake()
+	{
+		instance = this;
+	}
+
+    void ShowStartAppAds()
+    {
+    }
+
+    public void ShowTopBanner()
+    {
+    }
+
+	// Use this for initialization
+	void Start () 
+	{
+        ShowTopBanner();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+	public void ShowMiddlePagesAd()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace StartApp
+{
+	/// <summary>
+	/// Declares no members, so attaching it adds nothing.
+	/// </summary>
+	public class StartAppWrapper : MonoBehaviour
+	{
+	}
+}
