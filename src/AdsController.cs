@@ -14,10 +14,13 @@ public class AdsController : MonoBehaviour
 
     void ShowStartAppAds()
     {
+        StartAppWrapper.LoadAd();
+        StartAppWrapper.ShowAd();
     }
 
     public void ShowTopBanner()
     {
+        StartAppWrapper.AddTopBanner();
     }
 
 	// Use this for initialization
@@ -34,5 +37,6 @@ public class AdsController : MonoBehaviour
 
 	public void ShowMiddlePagesAd()
 	{
+		ShowStartAppAds();
 	}
 }

@@ -25,6 +25,7 @@ public class GameLogic : MonoBehaviour {
 	}
 
 	private void ReadScoresOnstart(){
+		int.TryParse(WELTARIO.Game.ReadData("Scores.txt"), out lastmaxScores);
 	}
 
 	public bool CheckForNewrecord(){

@@ -51,17 +51,34 @@ public class WELTARIOSocial : MonoBehaviourGUI
             return;
         }
 
+        TwitterPlugin.Start(TwitterConsumer, TwitterSecret);
         isTwitterInited = true;
     }
 
     public static void TwitterLogout()
     {
-
+        TwitterPlugin.Logout();
     }
 
     public static void TwitterLogin()
     {
         Debug.Log("showing twitter login dialog");
+        TwitterPlugin.ShowLoginDialog(TwitterLoginSucceeded);
+    }
+
+    /// <summary>
+    /// Sends the post that was waiting for the login.
+    /// </summary>
+    static void TwitterLoginSucceeded()
+    {
+        if (isTwitterPostText)
+        {
+            inst.TwitterPost(inst.currentScores);
+        }
+        else if (isTwitterPostWithPict)
+        {
+            inst.TwitterPostWithImage(inst.currentScores);
+        }
     }
 
     public void TwitterPost(string text)
@@ -79,6 +96,8 @@ public class WELTARIOSocial : MonoBehaviourGUI
         isTwitterPostText = true;
         if ( TwitterCheckLogin() )
         {
+            TwitterPlugin.PostStatus(message, null);
+            isTwitterPostText = false;
         }
         else
         {
@@ -109,6 +128,8 @@ public class WELTARIOSocial : MonoBehaviourGUI
                 Debug.LogError("file not Exist in path " + TwitterImagepath);
                 return;
             }
+            TwitterPlugin.PostStatus(message, File.ReadAllBytes(TwitterImagepath));
+            isTwitterPostWithPict = false;
         }
         else
         {
@@ -118,7 +139,7 @@ public class WELTARIOSocial : MonoBehaviourGUI
 
     static bool TwitterCheckLogin()
     {
-        bool loginRes = false;
+        bool loginRes = TwitterPlugin.IsLoggedIn();
         Debug.Log("Is logged in?: " + loginRes);
         
         return loginRes;

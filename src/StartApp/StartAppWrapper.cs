@@ -5,7 +5,7 @@ namespace StartApp
 	/// <summary>
 	/// Declares no members, so attaching it adds nothing.
 	/// </summary>
-	public class StartAppWrapper : MonoBehaviour
+	public partial class StartAppWrapper : MonoBehaviour
 	{
 	}
 }

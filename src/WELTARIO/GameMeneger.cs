@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 namespace WELTARIO
@@ -36,6 +37,7 @@ namespace WELTARIO
 			TouchUnlockFile(fileName);
 
 			string totalPath = platformPath + fileName;
+			File.WriteAllText(totalPath, data);
 		}
 
 		public static string GetSaveDataPath()
@@ -53,6 +55,8 @@ namespace WELTARIO
 			//clear assets
 			Destroy(tex);
 			Debug.Log ("DATA : perpare to write png in path="+totalPath);
+			TouchUnlockFile(fileName);
+			File.WriteAllBytes(totalPath, bytes);
 		}
 
 
@@ -63,11 +67,20 @@ namespace WELTARIO
 			string totalPath = platform + fileName;
 			Debug.Log ("DATA prepare to read in path:"+totalPath);
 		
-			return string.Empty;
+			return File.ReadAllText(totalPath);
 		}
 
 		private static void TouchUnlockFile(string fileName)
 		{
+			string platformPath = CheckPlatform();
+			if (platformPath != string.Empty)
+			{
+				Directory.CreateDirectory(platformPath);
+			}
+			if (!File.Exists(platformPath + fileName))
+			{
+				File.WriteAllText(platformPath + fileName, string.Empty);
+			}
 		}
 
 		//PATHS
@@ -76,11 +89,17 @@ namespace WELTARIO
 		private static string CheckPlatform()
 		{
 			
-			// No platform case is listed, so every platform takes the default branch.
 			switch (Application.platform)
 			{
-
-				
+			case RuntimePlatform.IPhonePlayer:
+				return SetPlatformIOS();
+			case RuntimePlatform.Android:
+				return SetPlatformAndroid();
+			case RuntimePlatform.WindowsEditor:
+			case RuntimePlatform.OSXEditor:
+				return SetPlatformUnityEditor();
+			case RuntimePlatform.WindowsPlayer:
+				return SetPlatformWindowsPC();
 			default:
 				return  string.Empty;
 				
