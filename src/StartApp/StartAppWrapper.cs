@@ -3,7 +3,7 @@ using UnityEngine;
 namespace StartApp
 {
 	/// <summary>
-	/// Declares no members, so attaching it adds nothing.
+	/// Its members are in the ad network's stand-in, stubs/StartApp/.
 	/// </summary>
 	public partial class StartAppWrapper : MonoBehaviour
 	{
