@@ -39,14 +39,12 @@ public class InvGameItem
 		Legendary,
 	}
 
-	public int id;
 	public InvBaseItem baseItem;
 	public Quality quality;
 	public int itemLevel;
 
 	public InvGameItem(int id, InvBaseItem baseItem)
 	{
-		this.id = id;
 		this.baseItem = baseItem;
 	}
 }
