@@ -133,9 +133,11 @@ public class BehaviourTests : SceneTest
 		Assert.Equal(new[] { "Child", "Other" }, WELTARIO.Trans.GetChilds(parent).Select(child => child.name));
 		MainCamera();
 		Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
-		Assert.Null(WELTARIO.Trans.GetClickedTransform(0));
+		Assert.Null(WELTARIO.Trans.GetClickedTransform(1));
 		Input.mousePosition.y += Screen.height * 0.26f;
-		Assert.Equal("Child", WELTARIO.Trans.GetClickedTransform(0).name);
+		Assert.Equal("Child", WELTARIO.Trans.GetClickedTransform(1).name);
+		GameObject.Find("Child").layer = 8;
+		Assert.Null(WELTARIO.Trans.GetClickedTransform(1));
 		WELTARIO.Trans.KillChilds(parent);
 		Run(1 / 60f);
 		Assert.Empty(WELTARIO.Trans.GetChilds(parent));

@@ -137,6 +137,7 @@ public class GamePlayTests : SceneTest
 		Assert.Equal(record, File.ReadAllText(Saved("Scores.txt")));
 		Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(Saved("screenshot.png")).Take(4));
 		Assert.True(UIGamePlay.inst.socialsBTNS.activeSelf);
+		Assert.True(WELTARIO.Cam.screenShot);
 		UIGamePlay.inst.RetryGame();
 		Crash(1);
 		Assert.Equal(record, File.ReadAllText(Saved("Scores.txt")));

@@ -175,7 +175,8 @@ namespace WELTARIO
 			yield return new WaitForEndOfFrame();
 			tex.ReadPixels(new Rect(0, 0, Screen.width/2, Screen.height/4), 0,0);
 			tex.Apply();
-			Game.SavePNG("screenshot.png",tex);
+			// SavePNG destroys the texture it is given, so it gets a copy and screenShot keeps tex.
+			Game.SavePNG("screenshot.png",Instantiate(tex));
 			screenShot = tex;
 		}
 	}
@@ -243,9 +244,9 @@ public class Trans : MonoBehaviour {
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 					
 								Debug.DrawRay(ray.origin, ray.direction*10, Color.yellow);
-								// Returns the first collider within 100 units of the cursor ray,
-								// or null when nothing is hit.
-								if(Physics.Raycast(ray, out hitInfo, 100.0f))
+								// Returns the first collider on the mask's layers within 100 units
+								// of the cursor ray, or null when nothing is hit.
+								if(Physics.Raycast(ray, out hitInfo, 100.0f, layer))
 								{
 										return hitInfo.transform;
 								}

@@ -65,6 +65,13 @@ namespace UnityEngine
 			}
 		}
 
+		internal override Object Copy()
+		{
+			Texture2D copy = (Texture2D)base.Copy();
+			copy.pixels = (byte[])pixels.Clone();
+			return copy;
+		}
+
 		public void Apply()
 		{
 		}

@@ -52,6 +52,19 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// Copies an asset such as a texture.
+		/// </summary>
+		public static T Instantiate<T>(T original) where T : Object
+		{
+			return (T)original.Copy();
+		}
+
+		internal virtual Object Copy()
+		{
+			return (Object)MemberwiseClone();
+		}
+
+		/// <summary>
 		/// Takes effect at the end of the frame.
 		/// </summary>
 		public static void Destroy(Object obj)
@@ -68,6 +81,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
+		public int layer;
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; private set; }
 		internal bool prefab;

@@ -93,20 +93,26 @@ namespace UnityEngine
 		{
 			return new LayerMask { value = value };
 		}
+
+		public static implicit operator int(LayerMask mask)
+		{
+			return mask.value;
+		}
 	}
 
 	public static class Physics
 	{
 		/// <summary>
-		/// Finds the nearest box that the ray hits within maxDistance.
+		/// Finds the nearest box on the mask's layers (all by default) that the ray hits within
+		/// maxDistance.
 		/// </summary>
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask = ~0)
 		{
 			hitInfo = new RaycastHit();
 			foreach (BoxCollider box in Engine.Colliders())
 			{
 				float distance = box.Hit(ray);
-				if (distance <= maxDistance)
+				if ((1 << box.gameObject.layer & layerMask) != 0 && distance <= maxDistance)
 				{
 					maxDistance = distance;
 					hitInfo.transform = box.transform;
