@@ -65,9 +65,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal override Object Copy()
+		internal Texture2D Copy()
 		{
-			Texture2D copy = (Texture2D)base.Copy();
+			Texture2D copy = (Texture2D)MemberwiseClone();
 			copy.pixels = (byte[])pixels.Clone();
 			return copy;
 		}

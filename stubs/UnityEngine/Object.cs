@@ -52,16 +52,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Copies an asset such as a texture.
+		/// Copies a texture.
 		/// </summary>
-		public static T Instantiate<T>(T original) where T : Object
+		public static Texture2D Instantiate(Texture2D original)
 		{
-			return (T)original.Copy();
-		}
-
-		internal virtual Object Copy()
-		{
-			return (Object)MemberwiseClone();
+			return original.Copy();
 		}
 
 		/// <summary>
