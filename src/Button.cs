@@ -17,6 +17,6 @@ public class Button : MonoBehaviour {
 	/// </summary>
 	IEnumerator PlayEffect(){
 		yield return new WaitForSeconds(0.4f);
-		Transform effect = (Transform)Instantiate(effectToPlay, effectPos, Quaternion.identity);
+		Instantiate(effectToPlay, effectPos, Quaternion.identity);
 	}
 }
