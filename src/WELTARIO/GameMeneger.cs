@@ -238,7 +238,6 @@ public class Trans : MonoBehaviour {
 		public static Transform GetClickedTransform(int layermask)
 		{
 		
-				LayerMask layer =(LayerMask)layermask;
 				RaycastHit hitInfo;
 				// Camera.main needs a camera tagged MainCamera, otherwise it is null.
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -246,7 +245,7 @@ public class Trans : MonoBehaviour {
 								Debug.DrawRay(ray.origin, ray.direction*10, Color.yellow);
 								// Returns the first collider on the mask's layers within 100 units
 								// of the cursor ray, or null when nothing is hit.
-								if(Physics.Raycast(ray, out hitInfo, 100.0f, layer))
+								if(Physics.Raycast(ray, out hitInfo, 100.0f, layermask))
 								{
 										return hitInfo.transform;
 								}

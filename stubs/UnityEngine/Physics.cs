@@ -85,21 +85,6 @@ namespace UnityEngine
 		public Transform transform;
 	}
 
-	public struct LayerMask
-	{
-		public int value;
-
-		public static implicit operator LayerMask(int value)
-		{
-			return new LayerMask { value = value };
-		}
-
-		public static implicit operator int(LayerMask mask)
-		{
-			return mask.value;
-		}
-	}
-
 	public static class Physics
 	{
 		/// <summary>
